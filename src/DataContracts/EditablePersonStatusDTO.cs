@@ -7,6 +7,7 @@ namespace DRARIVEL.PersonStatusService.Contracts.DataContracts
     /// Unlike the listing DTO, this carries PersonId, the status as an enum and the validation
     /// notes returned by checks and saves.
     /// </summary>
+    [DataContract]
     public class EditablePersonStatusDto
     {
         /// <summary>
