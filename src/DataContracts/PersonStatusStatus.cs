@@ -6,7 +6,7 @@ namespace DRARIVEL.PersonStatusService.Contracts.DataContracts
     /// The values are not in lifecycle order: a request (5) becomes approved (10) or absent (15),
     /// and ends rejected (100) or canceled (105).
     /// </summary>
-    [DataContract()]
+    [DataContract]
     public enum PersonStatusStatus
     {
         [EnumMember]
